@@ -58,6 +58,7 @@ namespace ExtractDirectoryFileName {
             strArray = Directory.GetLogicalDrives();
             for (int num = 0; num < strArray.Length; num++) {
                 treeNode = new TreeNode(strArray[num]);
+                treeNode.Tag = strArray[num];
                 this.treeView1.Nodes.Add(treeNode);
                 // A:\ and B:\ are added without their subfolders being read, so they show no
                 // expand sign.
@@ -79,9 +80,9 @@ namespace ExtractDirectoryFileName {
                 return;
             }
             infoArray = null;
-            // FullPath joins node texts with the tree's path separator, so each node text must
-            // stay a bare folder name or drive root.
-            info = new DirectoryInfo(PathName.FullPath);
+            // Each node's Tag holds its folder's full path, so the path names the folder whatever
+            // the system's separator.
+            info = new DirectoryInfo((string)PathName.Tag);
             try {
                 infoArray = info.GetDirectories();
             } catch (Exception) {
@@ -91,6 +92,7 @@ namespace ExtractDirectoryFileName {
             }
             foreach (DirectoryInfo info2 in infoArray) {
                 treeNode = new TreeNode(info2.Name);
+                treeNode.Tag = info2.FullName;
                 PathName.Nodes.Add(treeNode);
                 this.getSubNode(treeNode, false);
             }
@@ -313,7 +315,7 @@ namespace ExtractDirectoryFileName {
             DirectoryInfo[] infoArray;
             FileInfo[] infoArray2;
             builder = new StringBuilder("");
-            info = new DirectoryInfo(e.Node.FullPath);
+            info = new DirectoryInfo((string)e.Node.Tag);
             infoArray = new DirectoryInfo[0];
             infoArray2 = new FileInfo[0];
             // If GetFiles fails after GetDirectories succeeds, subfolders are still listed. If
