@@ -41,10 +41,6 @@ namespace ExtractDirectoryFileName.Tests {
             return node;
         }
 
-        private static string[] Lines(string text) {
-            return text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
         [Fact]
         public void StartShowsTheLogicalDrivesAsRootNodes() {
             Assert.NotNull(this.form.Icon);
@@ -89,7 +85,7 @@ namespace ExtractDirectoryFileName.Tests {
             File.WriteAllText(Path.Combine(this.dir, "f1.txt"), "");
             File.WriteAllText(Path.Combine(this.dir, "f2.txt"), "");
             this.Find<TreeView>("treeView1").SelectedNode = this.Walk();
-            string[] lines = Lines(this.Find<RichTextBox>("richTextBox1").Text);
+            string[] lines = this.Find<RichTextBox>("richTextBox1").Text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(4, lines.Length);
             Assert.Equal(new[] { "a\\ ", "b\\ " }, lines.Take(2).OrderBy(l => l));
             Assert.Equal(new[] { "f1.txt", "f2.txt" }, lines.Skip(2).OrderBy(l => l));
@@ -99,7 +95,6 @@ namespace ExtractDirectoryFileName.Tests {
         public void SelectingAFolderRemovedAfterItWasReadGivesAnEmptyList() {
             Directory.CreateDirectory(Path.Combine(this.dir, "gone"));
             TreeNode node = this.Walk();
-            node.Expand();
             Directory.Delete(Path.Combine(this.dir, "gone"));
             RichTextBox list = this.Find<RichTextBox>("richTextBox1");
             list.Text = "earlier";
