@@ -318,12 +318,13 @@ namespace ExtractDirectoryFileName {
             info = new DirectoryInfo((string)e.Node.Tag);
             infoArray = new DirectoryInfo[0];
             infoArray2 = new FileInfo[0];
-            // If GetFiles fails after GetDirectories succeeds, subfolders are still listed. If
-            // GetDirectories fails, the list comes out empty.
+            // If reading fails, the error is shown; subfolders read before GetFiles failed are
+            // still listed.
             try {
                 infoArray = info.GetDirectories();
                 infoArray2 = info.GetFiles();
-            } catch (Exception) {
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message);
             }
             foreach (DirectoryInfo info2 in infoArray) {
                 // Folders end in a backslash and a space, e.g. "Windows\ ", so they stand apart

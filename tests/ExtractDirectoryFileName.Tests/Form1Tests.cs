@@ -92,13 +92,25 @@ namespace ExtractDirectoryFileName.Tests {
         }
 
         [Fact]
-        public void SelectingAFolderRemovedAfterItWasReadGivesAnEmptyList() {
+        public void SelectingAFolderThatCannotBeReadShowsTheError() {
             Directory.CreateDirectory(Path.Combine(this.dir, "gone"));
             TreeNode node = this.Walk();
             Directory.Delete(Path.Combine(this.dir, "gone"));
             RichTextBox list = this.Find<RichTextBox>("richTextBox1");
             list.Text = "earlier";
+            Form shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => {
+                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != this.form);
+                if (shown != null) {
+                    timer.Stop();
+                    shown.Close();
+                }
+            };
+            timer.Start();
             this.Find<TreeView>("treeView1").SelectedNode = node.Nodes.Cast<TreeNode>().Single(n => n.Text == "gone");
+            timer.Stop();
+            Assert.NotNull(shown);
             Assert.Equal("", list.Text);
         }
     }
