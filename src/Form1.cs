@@ -30,9 +30,9 @@ namespace ExtractDirectoryFileName {
 
         private ToolStripMenuItem 复制ToolStripMenuItem;
 
-        private ToolStripMenuItem 粘贴ToolStripMenuItem;
+        private ToolStripMenuItem 剪切ToolStripMenuItem;
 
-        private ToolStripMenuItem 粘ToolStripMenuItem;
+        private ToolStripMenuItem 粘贴ToolStripMenuItem;
 
         private Panel panel3;
 
@@ -119,8 +119,8 @@ namespace ExtractDirectoryFileName {
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
             this.全选ToolStripMenuItem = new ToolStripMenuItem();
             this.复制ToolStripMenuItem = new ToolStripMenuItem();
+            this.剪切ToolStripMenuItem = new ToolStripMenuItem();
             this.粘贴ToolStripMenuItem = new ToolStripMenuItem();
-            this.粘ToolStripMenuItem = new ToolStripMenuItem();
             this.topPanel.SuspendLayout();
             this.buttomPanel.SuspendLayout();
             this.panel3.SuspendLayout();
@@ -238,7 +238,7 @@ namespace ExtractDirectoryFileName {
             this.richTextBox1.Size = new Size(0x12e, 290);
             this.richTextBox1.TabIndex = 0;
             this.richTextBox1.Text = "";
-            ToolStripItem[] itemArray1 = new ToolStripItem[] { this.全选ToolStripMenuItem, this.复制ToolStripMenuItem, this.粘贴ToolStripMenuItem, this.粘ToolStripMenuItem };
+            ToolStripItem[] itemArray1 = new ToolStripItem[] { this.全选ToolStripMenuItem, this.复制ToolStripMenuItem, this.剪切ToolStripMenuItem, this.粘贴ToolStripMenuItem };
             this.contextMenuStrip1.Items.AddRange(itemArray1);
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new Size(0x5f, 0x5c);
@@ -250,14 +250,14 @@ namespace ExtractDirectoryFileName {
             this.复制ToolStripMenuItem.Size = new Size(0x5e, 0x16);
             this.复制ToolStripMenuItem.Text = "复制";
             this.复制ToolStripMenuItem.Click += new EventHandler(this.复制ToolStripMenuItem_Click);
+            this.剪切ToolStripMenuItem.Name = "剪切ToolStripMenuItem";
+            this.剪切ToolStripMenuItem.Size = new Size(0x5e, 0x16);
+            this.剪切ToolStripMenuItem.Text = "剪切";
+            this.剪切ToolStripMenuItem.Click += new EventHandler(this.剪切ToolStripMenuItem_Click);
             this.粘贴ToolStripMenuItem.Name = "粘贴ToolStripMenuItem";
             this.粘贴ToolStripMenuItem.Size = new Size(0x5e, 0x16);
-            this.粘贴ToolStripMenuItem.Text = "剪切";
+            this.粘贴ToolStripMenuItem.Text = "粘贴";
             this.粘贴ToolStripMenuItem.Click += new EventHandler(this.粘贴ToolStripMenuItem_Click);
-            this.粘ToolStripMenuItem.Name = "粘ToolStripMenuItem";
-            this.粘ToolStripMenuItem.Size = new Size(0x5e, 0x16);
-            this.粘ToolStripMenuItem.Text = "粘贴";
-            this.粘ToolStripMenuItem.Click += new EventHandler(this.粘ToolStripMenuItem_Click);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x259, 0x17e);
@@ -346,11 +346,11 @@ namespace ExtractDirectoryFileName {
             this.richTextBox1.Copy();
         }
 
-        private void 粘贴ToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void 剪切ToolStripMenuItem_Click(object sender, EventArgs e) {
             this.richTextBox1.Cut();
         }
 
-        private void 粘ToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void 粘贴ToolStripMenuItem_Click(object sender, EventArgs e) {
             this.richTextBox1.Paste();
         }
 

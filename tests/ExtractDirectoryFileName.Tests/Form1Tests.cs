@@ -56,12 +56,12 @@ namespace ExtractDirectoryFileName.Tests {
             Assert.Equal(list.Text, Clipboard.GetText());
 
             list.Select(0, 3);
-            this.Click("粘贴ToolStripMenuItem");
+            this.Click("剪切ToolStripMenuItem");
             Assert.Equal("one", Clipboard.GetText());
             Assert.Equal("\\ \ntwo.txt\n", list.Text);
 
             list.Select(0, 0);
-            this.Click("粘ToolStripMenuItem");
+            this.Click("粘贴ToolStripMenuItem");
             Assert.Equal("one\\ \ntwo.txt\n", list.Text);
         }
 
