@@ -238,8 +238,7 @@ namespace ExtractDirectoryFileName {
             this.richTextBox1.Size = new Size(0x12e, 290);
             this.richTextBox1.TabIndex = 0;
             this.richTextBox1.Text = "";
-            ToolStripItem[] itemArray1 = new ToolStripItem[] { this.全选ToolStripMenuItem, this.复制ToolStripMenuItem, this.剪切ToolStripMenuItem, this.粘贴ToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(itemArray1);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.全选ToolStripMenuItem, this.复制ToolStripMenuItem, this.剪切ToolStripMenuItem, this.粘贴ToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new Size(0x5f, 0x5c);
             this.全选ToolStripMenuItem.Name = "全选ToolStripMenuItem";
