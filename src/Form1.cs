@@ -53,16 +53,16 @@ namespace ExtractDirectoryFileName {
         }
 
         private void Form1_Load(object sender, EventArgs e) {
-            string[] strArray;
+            string[] drives;
             TreeNode treeNode;
-            strArray = Directory.GetLogicalDrives();
-            for (int num = 0; num < strArray.Length; num++) {
-                treeNode = new TreeNode(strArray[num]);
-                treeNode.Tag = strArray[num];
+            drives = Directory.GetLogicalDrives();
+            for (int i = 0; i < drives.Length; i++) {
+                treeNode = new TreeNode(drives[i]);
+                treeNode.Tag = drives[i];
                 this.treeView1.Nodes.Add(treeNode);
                 // A:\ and B:\ are added without their subfolders being read, so they show no
                 // expand sign.
-                if (strArray[num] != "A:\\" && strArray[num] != "B:\\") {
+                if (drives[i] != "A:\\" && drives[i] != "B:\\") {
                     this.getSubNode(treeNode, true);
                 }
             }
@@ -74,25 +74,25 @@ namespace ExtractDirectoryFileName {
         /// </summary>
         private void getSubNode(TreeNode PathName, bool isEnd) {
             TreeNode treeNode;
-            DirectoryInfo[] infoArray;
+            DirectoryInfo[] subDirectories;
             DirectoryInfo info;
             if (!isEnd) {
                 return;
             }
-            infoArray = null;
+            subDirectories = null;
             // Each node's Tag holds its folder's full path, so the path names the folder whatever
             // the system's separator.
             info = new DirectoryInfo((string)PathName.Tag);
             try {
-                infoArray = info.GetDirectories();
+                subDirectories = info.GetDirectories();
             } catch (Exception) {
             }
-            if (infoArray == null) {
+            if (subDirectories == null) {
                 return;
             }
-            foreach (DirectoryInfo info2 in infoArray) {
-                treeNode = new TreeNode(info2.Name);
-                treeNode.Tag = info2.FullName;
+            foreach (DirectoryInfo subDirectory in subDirectories) {
+                treeNode = new TreeNode(subDirectory.Name);
+                treeNode.Tag = subDirectory.FullName;
                 PathName.Nodes.Add(treeNode);
                 this.getSubNode(treeNode, false);
             }
@@ -311,27 +311,27 @@ namespace ExtractDirectoryFileName {
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e) {
             StringBuilder builder;
             DirectoryInfo info;
-            DirectoryInfo[] infoArray;
-            FileInfo[] infoArray2;
+            DirectoryInfo[] subDirectories;
+            FileInfo[] files;
             builder = new StringBuilder("");
             info = new DirectoryInfo((string)e.Node.Tag);
-            infoArray = new DirectoryInfo[0];
-            infoArray2 = new FileInfo[0];
+            subDirectories = new DirectoryInfo[0];
+            files = new FileInfo[0];
             // If reading fails, the error is shown; subfolders read before GetFiles failed are
             // still listed.
             try {
-                infoArray = info.GetDirectories();
-                infoArray2 = info.GetFiles();
+                subDirectories = info.GetDirectories();
+                files = info.GetFiles();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message);
             }
-            foreach (DirectoryInfo info2 in infoArray) {
+            foreach (DirectoryInfo subDirectory in subDirectories) {
                 // Folders end in a backslash and a space, e.g. "Windows\ ", so they stand apart
                 // from files.
-                builder.Append(info2.Name + "\\ \n");
+                builder.Append(subDirectory.Name + "\\ \n");
             }
-            foreach (FileInfo info3 in infoArray2) {
-                builder.Append(info3.Name + "\n");
+            foreach (FileInfo file in files) {
+                builder.Append(file.Name + "\n");
             }
             // Replaces the whole text, dropping anything typed or pasted earlier.
             this.richTextBox1.Text = builder.ToString();
